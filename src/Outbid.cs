@@ -147,7 +147,7 @@ public class Outbid : MonoBehaviour {
 
     public static void loadRewardedInterstitial()
     {
-        Debug.Log("outbid | inside loadInterstitial");
+        Debug.Log("outbid | inside loadRewardedInterstitial");
         if (activityContext != null && OutbidObject != null)
         {
             activityContext.Call("runOnUiThread", new AndroidJavaRunnable(() => {
