@@ -47,15 +47,7 @@ namespace UnityEngine
             return component;
         }
 
-        // Calls the method of that name on each component; a method with no parameter ignores the value.
-        public void SendMessage(string methodName, object value)
-        {
-            foreach (var component in components)
-            {
-                var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
-            }
-        }
+        public void SendMessage(string methodName, object value) => components.ForEach(c => c.Receive(methodName, value));
     }
 
     public class MonoBehaviour
@@ -63,6 +55,13 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
 
         public void StartCoroutine(IEnumerator routine) => UnityPlayer.Step(routine);
+
+        // Calls this script's method of that name, if it has one; a method with no parameter ignores the value.
+        internal void Receive(string methodName, object value = null)
+        {
+            var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            method?.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value });
+        }
     }
 
     public class WaitForSeconds

@@ -3,7 +3,6 @@
 // before, then Start on new components, Update, and the coroutines whose wait has passed.
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 namespace android.app
@@ -70,11 +69,11 @@ namespace com.unity3d.player
             running.AddRange(starting);
             foreach (var component in starting)
             {
-                Send(component, "Start");
+                component.Receive("Start");
             }
             foreach (var component in running.ToArray())
             {
-                Send(component, "Update");
+                component.Receive("Update");
             }
 
             var due = waiting.FindAll(w => w.resumeAt <= time);
@@ -84,8 +83,5 @@ namespace com.unity3d.player
                 Step(w.routine);
             }
         }
-
-        static void Send(MonoBehaviour component, string methodName) =>
-            component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
     }
 }
