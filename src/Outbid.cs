@@ -42,9 +42,8 @@ public class Outbid : MonoBehaviour {
 
     public static bool isInterstitalAvailable()
     {
-        // Runs on the calling thread with no null check, so calling this before initialisation
-        // finishes throws.
-        return OutbidObject.Call<bool>("isInterstitialAvailable");
+        // Runs on the calling thread. Before initialisation finishes no ad is available.
+        return OutbidObject != null && OutbidObject.Call<bool>("isInterstitialAvailable");
     }
 
     /// <summary>
@@ -171,8 +170,8 @@ public class Outbid : MonoBehaviour {
 
     public static bool isRewardedVideoAvailable()
     {
-        // Like isInterstitalAvailable, this throws if called before OutbidObject is set.
-        return OutbidObject.Call<bool>("isRewardedVideoAvailable");
+        // Like isInterstitalAvailable, this is false until OutbidObject is set.
+        return OutbidObject != null && OutbidObject.Call<bool>("isRewardedVideoAvailable");
     }
     public static void showRewardedVideo()
     {

@@ -26,9 +26,9 @@ public class Veedi : MonoBehaviour
 			button.SetActive (false);
 		}
 		
-		// VeediObject is assigned later on the UI thread, so it can still be null here for a short
-		// time after the first Start has run.
-		if (VeediObject == null) {
+		// VeediObject is assigned later on the UI thread and can still be null here after the first
+		// Start has run, so the check is on pluginClass, which the first Start sets at once.
+		if (pluginClass == null) {
 			AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			activityContext = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 

@@ -7,6 +7,7 @@ using Xunit;
 public class StartedAds
 {
     public readonly string Output;
+    public bool InterstitialBeforeSetUp, RewardedBeforeSetUp;
 
     public StartedAds()
     {
@@ -16,6 +17,8 @@ public class StartedAds
             ads.developerId = 11;
             ads.appId = 22;
             UnityPlayer.Run(0);
+            InterstitialBeforeSetUp = Outbid.isInterstitalAvailable();
+            RewardedBeforeSetUp = Outbid.isRewardedVideoAvailable();
             Outbid.setInterstitialListener("Ads");
             Outbid.setBannerListener("Ads");
             Outbid.setRewardedListener("Ads");
@@ -28,9 +31,14 @@ public class StartedAds
 
 public class OutbidTests : IClassFixture<StartedAds>
 {
+    readonly StartedAds ads;
     readonly string started;
 
-    public OutbidTests(StartedAds ads) => started = ads.Output;
+    public OutbidTests(StartedAds ads)
+    {
+        this.ads = ads;
+        started = ads.Output;
+    }
 
     static void InOrder(string output, params string[] lines)
     {
@@ -53,6 +61,7 @@ public class OutbidTests : IClassFixture<StartedAds>
     {
         InOrder(started, "retrying interstitial load in 2 seconds", "INIT outbid",
             "outbid | inside loadInterstitial", "OutbidUnityBridge: loadInterstitial()", " outbid | onInterstitialLoaded");
+        Assert.False(ads.InterstitialBeforeSetUp);
         Assert.True(Outbid.isInterstitalAvailable());
 
         var shown = Output.Of(() =>
@@ -93,6 +102,7 @@ public class OutbidTests : IClassFixture<StartedAds>
     {
         InOrder(started, "retrying rewarded load in 2 seconds", "INIT outbid",
             "outbid | inside loadRewardedInterstitial", "OutbidUnityBridge: loadRewardedInterstitial()");
+        Assert.False(ads.RewardedBeforeSetUp);
         Assert.True(Outbid.isRewardedVideoAvailable());
 
         var output = Output.Of(() =>
