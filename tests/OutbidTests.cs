@@ -32,13 +32,8 @@ public class StartedAds
 public class OutbidTests : IClassFixture<StartedAds>
 {
     readonly StartedAds ads;
-    readonly string started;
 
-    public OutbidTests(StartedAds ads)
-    {
-        this.ads = ads;
-        started = ads.Output;
-    }
+    public OutbidTests(StartedAds ads) => this.ads = ads;
 
     static void InOrder(string output, params string[] lines)
     {
@@ -53,13 +48,13 @@ public class OutbidTests : IClassFixture<StartedAds>
     [Fact]
     public void StartSetsUpTheBridgeWithTheComponentIds()
     {
-        InOrder(started, "setContext(", "INIT outbid 11 22", "OutbidUnityBridge: initOutbid(11, 22)");
+        InOrder(ads.Output, "setContext(", "INIT outbid 11 22", "OutbidUnityBridge: initOutbid(11, 22)");
     }
 
     [Fact]
     public void InterstitialLoadsAfterItsRetryAndIsShownOnce()
     {
-        InOrder(started, "retrying interstitial load in 2 seconds", "INIT outbid",
+        InOrder(ads.Output, "retrying interstitial load in 2 seconds", "INIT outbid",
             "outbid | inside loadInterstitial", "OutbidUnityBridge: loadInterstitial()", " outbid | onInterstitialLoaded");
         Assert.False(ads.InterstitialBeforeSetUp);
         Assert.True(Outbid.isInterstitalAvailable());
@@ -100,7 +95,7 @@ public class OutbidTests : IClassFixture<StartedAds>
     [Fact]
     public void RewardedVideoLoadsAfterItsRetryAndIsWatched()
     {
-        InOrder(started, "retrying rewarded load in 2 seconds", "INIT outbid",
+        InOrder(ads.Output, "retrying rewarded load in 2 seconds", "INIT outbid",
             "outbid | inside loadRewardedInterstitial", "OutbidUnityBridge: loadRewardedInterstitial()");
         Assert.False(ads.RewardedBeforeSetUp);
         Assert.True(Outbid.isRewardedVideoAvailable());
